@@ -1,0 +1,43 @@
+using System;
+
+namespace ZALBENO
+{
+    /// <summary>
+    /// Placed in factory test mode, tech unknown.
+    /// </summary>
+    public class ZALBENO_SetFactoryTestMode : ZALBENOPacket
+    {
+        /// <summary>
+        /// Size 37 is 36 plus this one byte.
+        /// </summary>
+        public byte unknown;
+
+        public ZALBENO_SetFactoryTestMode()
+        {
+            this.unknown = 1;
+            this.size = 37;
+        }
+
+        public ZALBENO_SetFactoryTestMode(ZALBENOBulb bulb)
+        {
+            this.unknown = bulb.testmode;
+            this.size = 37;
+        }
+
+        /// <summary>
+        /// Always writes 1, whatever the unknown field holds.
+        /// </summary>
+        public override byte[] GetPayloadBuffer()
+        {
+            byte[] b = new Byte[1];
+            Buffer.BlockCopy(new Byte[] { 1 }, 0, b, 0, 1);
+
+            return b;
+        }
+
+        public override void SetPayload(byte[] payloadBuffer)
+        {
+            this.unknown = payloadBuffer[0];
+        }
+    }
+}
