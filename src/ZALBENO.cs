@@ -67,6 +67,32 @@ namespace ZALBENO
     }
 
     /// <summary>
+    /// Message type numbers for requests sent from app to bulb, held in 16 bits. None equals a
+    /// BulbToApp value, so that one number names one packet class.
+    /// </summary>
+    public enum AppToBulb : ushort
+    {
+        GetPanGateway = 2,
+        GetTime = 4,
+        SetTime = 5,
+        GetResetSwitch = 7,
+        GetDummyLoad = 9,
+        SetDummyLoad = 10,
+        GetMeshInfo = 12,
+        GetMeshFirmware = 15,
+        GetVersion = 32,
+        GetInfo = 34,
+        GetMCURailVoltage = 36,
+        Reboot = 38,
+        SetFactoryTestMode = 39,
+        DisableFactoryTestMode = 40,
+        GetLightState = 101,
+        SetLightColor = 102,
+        SetDimAbsolute = 104,
+        SetDimRelative = 105,
+    }
+
+    /// <summary>
     /// Current State of the discovery system.
     /// </summary>
     public enum NetworkState
