@@ -20,7 +20,7 @@ namespace LanbeDex
 
         public static string applicationDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-        public static List<ZalbenoBulb> devicelist = new List<ZalbenoBulb>();
+        public static List<ZALBENOBulb> devicelist = new List<ZALBENOBulb>();
 
         private static ZALBENONetwork Network = new ZALBENONetwork();
 
@@ -32,6 +32,7 @@ namespace LanbeDex
         {
             log4net.Config.XmlConfigurator.Configure();
 
+            LoadSettings();
             Network.Start();
             // Gives discovery 1.5 seconds to collect replies before the bulb list is read. Bulbs
             // that answer later are missing from --list and from name lookups.
@@ -230,7 +231,7 @@ namespace LanbeDex
 
         private static void LoadSettings()
         {
-            
+            Network.BroadcastAddress = System.Net.IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["BroadcastAddress"]);
         }
 
 
