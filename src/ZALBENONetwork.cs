@@ -27,15 +27,15 @@ namespace ZALBENO
         private UdpClient socket;
 
         /// <summary>
-        /// Opens the socket, starts receiving and sends discovery. Returns at once: the replies
-        /// arrive on the receiving thread.
+        /// Opens the socket, starts receiving and sends discovery (no bulb is known yet). Returns
+        /// at once: the replies arrive on the receiving thread.
         /// </summary>
         public void Start()
         {
             State = NetworkState.Discovery;
             socket = new UdpClient(0) { EnableBroadcast = true };
             new Thread(Receive) { IsBackground = true }.Start();
-            Send(new ZALBENO_GetPanGateway(), new IPEndPoint(BroadcastAddress, 56700));
+            Inventory();
             State = NetworkState.Initialized;
         }
 
