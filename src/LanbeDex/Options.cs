@@ -40,25 +40,25 @@ namespace LanbeDex
         /// <summary>
         /// Sets saturation level of a bulb.
         /// </summary>
-        [Option('s', "saturation", Required = false, MutuallyExclusiveSet = "ListSet", HelpText = "Set a bulb(s) saturation between 0 and 65525.")]
+        [Option('s', "saturation", Required = false, HelpText = "Set a bulb(s) saturation between 0 and 65525.")]
         public string Saturation { get; set; }
 
         /// <summary>
         /// Sets the brightness level of the bulb.
         /// </summary>
-        [Option('b', "brightness", Required = false, MutuallyExclusiveSet = "ListSet", HelpText = "Set a bulb(s) brightness between 0 and 65525 or as a percentage e.g. 50%")]
+        [Option('b', "brightness", Required = false, HelpText = "Set a bulb(s) brightness between 0 and 65525 or as a percentage e.g. 50%")]
         public string Brightness { get; set; }
 
         /// <summary>
         /// Sets the color temperature of the bulb.
         /// </summary>
-        [Option('k', "kelvin", Required = false, MutuallyExclusiveSet = "ListSet", HelpText = "Set a bulb(s) kelvin between 2500 and 10000.")]
+        [Option('k', "kelvin", Required = false, HelpText = "Set a bulb(s) kelvin between 2500 and 10000.")]
         public string Kelvin { get; set; }
 
         /// <summary>
         /// Sets the transition time.
         /// </summary>
-        [Option('t', "transition", Required = false, MutuallyExclusiveSet = "ListSet", HelpText = "Set a bulb(s) transition to the set color in milliseconds.")]
+        [Option('t', "transition", Required = false, HelpText = "Set a bulb(s) transition to the set color in milliseconds.")]
         public UInt32 Transition { get; set; }
 
         /// <summary>

@@ -73,12 +73,12 @@ namespace LanbeDex.Tests
             Assert.Contains(Bulb("Kitchen", "D0-5A-1B-00-00-01", "H:43680 S:65535 B:32768 K:3500"), Run("--list"));
 
             Assert.Contains("Setting 'Kitchen' to [ H:0 S:65535 B:32768 K:3500 ]", Run("--name", "Kitchen", "--colour", "Red", "--transition", "300"));
-            string output = Run("--name", "Nope,kitchen", "--brightness", "50%");
+            string output = Run("--name", "Nope,kitchen", "--brightness", "50%", "--kelvin", "4000");
             Assert.Contains("Bulb 'Nope' not found!", output);
             Assert.DoesNotContain("Setting 'Nope'", output);
 
             output = Run("--list");
-            Assert.Contains(Bulb("Kitchen", "D0-5A-1B-00-00-01", "H:0 S:65535 B:32767 K:3500"), output);
+            Assert.Contains(Bulb("Kitchen", "D0-5A-1B-00-00-01", "H:0 S:65535 B:32767 K:4000"), output);
             Assert.Contains(Bulb("Lounge", "D0-5A-1B-00-00-02", "H:0 S:0 B:65535 K:3500"), output);
         }
 
