@@ -16,12 +16,9 @@ namespace ZALBENO
             size = 40;
         }
 
-        /// <summary>
-        /// Only bytes 0-3 of the 12-byte buffer are written. The rest stay zero.
-        /// </summary>
         public override byte[] GetPayloadBuffer()
         {
-            byte[] b = new Byte[12];
+            byte[] b = new Byte[4];
             Array.Copy(BitConverter.GetBytes(voltage), 0, b, 0, 4);
 
             return b;

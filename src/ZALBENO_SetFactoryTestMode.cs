@@ -24,13 +24,10 @@ namespace ZALBENO
             this.size = 37;
         }
 
-        /// <summary>
-        /// Always writes 1, whatever the unknown field holds.
-        /// </summary>
         public override byte[] GetPayloadBuffer()
         {
             byte[] b = new Byte[1];
-            Buffer.BlockCopy(new Byte[] { 1 }, 0, b, 0, 1);
+            Buffer.BlockCopy(new Byte[] { unknown }, 0, b, 0, 1);
 
             return b;
         }

@@ -13,10 +13,11 @@ namespace ZALBENO
         public UInt32 bulb_version;
 
         /// <summary>
-        /// Size is not set here, so it keeps the base class value.
+        /// Size 48 is 36 plus the 12-byte payload.
         /// </summary>
         public ZALBENO_VersionState()
         {
+            this.size = 48;
             this.bulb_vendor = 0;
             this.bulb_product = 0;
             this.bulb_version = 0;

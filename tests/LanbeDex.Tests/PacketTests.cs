@@ -59,6 +59,9 @@ namespace LanbeDex.Tests
             var gateway = Assert.IsType<ZALBENO_PanGateway>(ZALBENOPacket.Decode(Wire(BulbToApp.PanGateway, new byte[] { 1, 0x74, 0xDC, 0, 0 })));
             Assert.Equal((SERVICE.UDP, 56436u), (gateway.service, gateway.port));
 
+            var version = Assert.IsType<ZALBENO_VersionState>(ZALBENOPacket.Decode(new ZALBENO_VersionState { bulb_vendor = 1, bulb_product = 2, bulb_version = 3 }.GetBytes()));
+            Assert.Equal((1u, 2u, 3u), (version.bulb_vendor, version.bulb_product, version.bulb_version));
+
             Assert.Null(ZALBENOPacket.Decode(Wire(BulbToApp.PowerState, new byte[2])));
         }
     }
