@@ -37,7 +37,7 @@ namespace ZALBENO
             { (UInt16)BulbToApp.PanGateway, typeof(ZALBENO_PanGateway) },
             { (UInt16)BulbToApp.LightStatus, typeof(ZALBENO_LightStatus) },
             { (UInt16)BulbToApp.TimeState, typeof(ZALBENO_TimeState) },
-            { (UInt16)BulbToApp.ResetSwitchState, typeof(ZALBENO_ResetSwtichState) },
+            { (UInt16)BulbToApp.ResetSwitchState, typeof(ZALBENO_ResetSwitchState) },
             { (UInt16)BulbToApp.DummyLoad, typeof(ZALBENO_DummyLoad) },
             { (UInt16)BulbToApp.MeshInfo, typeof(ZALBENO_MeshInfo) },
             { (UInt16)BulbToApp.VersionState, typeof(ZALBENO_VersionState) },

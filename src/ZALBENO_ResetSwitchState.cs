@@ -6,11 +6,11 @@ namespace ZALBENO
     /// <summary>
     /// Two-byte payload, so size 38 is 36 plus 2.
     /// </summary>
-    public class ZALBENO_ResetSwtichState : ZALBENOPacket
+    public class ZALBENO_ResetSwitchState : ZALBENOPacket
     {
         public RESET_SWITCH_POSITION resetSwitchPosition;
 
-        public ZALBENO_ResetSwtichState()
+        public ZALBENO_ResetSwitchState()
         {
             this.resetSwitchPosition = RESET_SWITCH_POSITION.UP;
             this.size = 38;
