@@ -20,7 +20,7 @@ namespace ZALBENO
         {
             // UP writes 0 and any other value writes 1, using the first two bytes of a 4-byte int.
             byte[] b = new Byte[2];
-            if ((byte)resetSwitchPosition == 0)
+            if (resetSwitchPosition == RESET_SWITCH_POSITION.UP)
             {
                 Array.Copy(BitConverter.GetBytes(0), 0, b, 0, 2);
             }

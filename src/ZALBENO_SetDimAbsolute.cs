@@ -32,7 +32,7 @@ namespace ZALBENO
         /// </summary>
         public override byte[] GetPayloadBuffer()
         {
-            byte[] b = new Byte[(6)];
+            byte[] b = new Byte[6];
             Array.Copy(BitConverter.GetBytes(brightness), 0, b, 0, 2);
             Array.Copy(BitConverter.GetBytes(duration), 0, b, 2, 4);
 

@@ -27,7 +27,7 @@ namespace ZALBENO
         public override byte[] GetPayloadBuffer()
         {
             byte[] b = new Byte[1];
-            Buffer.BlockCopy(new Byte[] { unknown }, 0, b, 0, 1);
+            b[0] = unknown;
 
             return b;
         }

@@ -30,7 +30,7 @@ namespace ZALBENO
         /// </summary>
         public override byte[] GetPayloadBuffer()
         {
-            byte[] b = new Byte[(8)];
+            byte[] b = new Byte[8];
             Array.Copy(BitConverter.GetBytes(time), 0, b, 0, 8);
 
             return b;
