@@ -136,13 +136,9 @@ namespace LanbeDex
                                     // at 65520. Saturation and brightness are 0-1, scaled to
                                     // 0-65535. GetBrightness is HSL lightness, so pure red gives
                                     // 0.5 × 65535 = 32767.5, which Convert rounds to 32768.
-                                    var hue = ((color.GetHue()) * 182f);
-                                    var sat = ((color.GetSaturation()) * 65535f);
-                                    var bri = ((color.GetBrightness()) * 65535f);
-
-                                    h = Convert.ToUInt16(hue);
-                                    s = Convert.ToUInt16(sat);
-                                    b = Convert.ToUInt16(bri);
+                                    h = Convert.ToUInt16(color.GetHue() * 182f);
+                                    s = Convert.ToUInt16(color.GetSaturation() * 65535f);
+                                    b = Convert.ToUInt16(color.GetBrightness() * 65535f);
                                 }
                                 else
                                 {
@@ -157,13 +153,9 @@ namespace LanbeDex
                                             var color = System.Drawing.Color.FromArgb(Convert.ToInt16(argb[0]), Convert.ToInt16(argb[1]), Convert.ToInt16(argb[2]));
                                             // Uses the same scaling as --colour, so an input of
                                             // 0,0,255 gives a hue of 240 × 182 = 43680.
-                                            var hue = ((color.GetHue()) * 182f);
-                                            var sat = ((color.GetSaturation()) * 65535f);
-                                            var bri = ((color.GetBrightness()) * 65535f);
-
-                                            h = Convert.ToUInt16(hue);
-                                            s = Convert.ToUInt16(sat);
-                                            b = Convert.ToUInt16(bri);
+                                            h = Convert.ToUInt16(color.GetHue() * 182f);
+                                            s = Convert.ToUInt16(color.GetSaturation() * 65535f);
+                                            b = Convert.ToUInt16(color.GetBrightness() * 65535f);
 
                                         }
                                         else
